@@ -11,8 +11,7 @@ public class Arrow : MonoBehaviour {
 
 	// Update вызывается один раз за кадр
 	void Update () {
-		// Time.time counts from app start, not scene load, so later scenes hide the arrow at once.
-		if (Time.time > timer && GetComponent<SpriteRenderer>().enabled)
+		if (Time.timeSinceLevelLoad > timer && GetComponent<SpriteRenderer>().enabled)
 			GetComponent<SpriteRenderer>().enabled = false;
 	}
 }

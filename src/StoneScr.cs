@@ -50,7 +50,7 @@ public class StoneScr : MonoBehaviour {
 			gameObject.GetComponent<StoneScr>().enabled = false;
 			renderer.sortingOrder = 1;
 			// Each stone adds 0.1 once, because its script and collider are disabled here.
-			Game.lvl += 0.1f;
+			Game.Level += 0.1f;
 			popal = false;
 
 		}else {

@@ -113,9 +113,9 @@ public class Swipe : MonoBehaviour
 						// Needs both Game1's cream renderer and an object named "cream" enabled.
 						if (game.GetComponent<Game1>().cream.GetComponent<SpriteRenderer>().enabled == true
 						    && GameObject.Find ("cream").GetComponent<SpriteRenderer>().enabled == true) {
-								Game1.lvl += 0.011f;
+								Game1.Level += 0.011f;
 								// Starting from 0, about 25 counted strokes reach alpha 1, adding
-								// about 25 × 0.011 = 0.275 to Game1.lvl.
+								// about 25 × 0.011 = 0.275 to Game1.Level.
 								game.GetComponent<Game1>().cream.GetComponent<MSprite> ().alpha += 0.04f;
 
 								if (game.GetComponent<Game1>().cream.GetComponent<MSprite>().alpha >= 1) {
@@ -128,7 +128,7 @@ public class Swipe : MonoBehaviour
 
 						if (game.GetComponent<Game1>().oil.GetComponent<SpriteRenderer>().enabled == true 
 		    				&& GameObject.Find ("oil").GetComponent<SpriteRenderer>().enabled == true) {
-								Game1.lvl += 0.011f;
+								Game1.Level += 0.011f;
 								game.GetComponent<Game1>().oil.GetComponent<MSprite> ().alpha += 0.04f;
 								if (game.GetComponent<Game1>().oil.GetComponent<MSprite>().alpha >= 1) {
 										game.SendMessage("OilFunc");

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class MLabel : MUIComponent {
+    public string text;
+}
