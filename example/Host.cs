@@ -86,7 +86,7 @@ public static class Host {
                 Application.platform = (RuntimePlatform)Enum.Parse(typeof(RuntimePlatform), w[1]);
                 break;
             case "show":
-                Console.WriteLine(Show(w[1]));
+                Console.WriteLine(Show(string.Join(" ", w, 1, w.Length - 1)));
                 break;
             default:
                 Console.WriteLine("unknown command: " + w[0]);
