@@ -50,12 +50,12 @@ public class SceneTests {
         Assert.True(Shown("hand1"));
         Assert.False(Shown("arrow11"));
         for (int step = 2; step <= 4; step++) {
-            while (Game2.step < step) Run("stroke body 5 10 12");
+            for (int i = 0; i < 100 && Game2.step < step; i++) Run("stroke body 5 10 12");
             Assert.True(Shown("arrow" + step + "1") && Shown("arrow" + step + "2"));
             Run("wait 1");
             Assert.True(Shown("hand" + step) && !Shown("hand" + (step - 1)));
         }
-        while (!Host.Find("NextBtn").activeSelf) Run("stroke body 5 10 12");
+        for (int i = 0; i < 100 && !Host.Find("NextBtn").activeSelf; i++) Run("stroke body 5 10 12");
         Assert.True(Game2.lvl >= 0.2f);
         Assert.Contains("== scene Game5", Run("click NextBtn"));
     }
