@@ -32,6 +32,7 @@ public static class Host {
         };
         Engine.Load("Menu");
         Engine.Frame();
+        loaded = false;
     }
 
     /// <summary>A command that loads a scene ends with the scene's first frame, so it shows started.</summary>
