@@ -98,8 +98,9 @@ public class Game : MScene {
 
 		if (complete) {
 			MApplication.instance.profile.setStars(MApplication.instance.currentLevel, stars);
-			// Every win adds one to maxLevels, even when a level is replayed.
-			MApplication.instance.profile.maxLevels+=1;
+			// Only a win of the highest unlocked level unlocks the next one.
+			if (MApplication.instance.currentLevel == MApplication.instance.profile.maxLevels)
+				MApplication.instance.profile.maxLevels+=1;
 		}
 	}
 

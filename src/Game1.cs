@@ -156,7 +156,8 @@ public class Game1 : MScene {
 
 		if (complete) {
 			MApplication.instance.profile.setStars(MApplication.instance.currentLevel, stars);
-			MApplication.instance.profile.maxLevels+=1;
+			if (MApplication.instance.currentLevel == MApplication.instance.profile.maxLevels)
+				MApplication.instance.profile.maxLevels+=1;
 		}
 	}
 	public void OilFunc(){

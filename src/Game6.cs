@@ -62,7 +62,8 @@ public class Game6 : MScene {
 
 		if (complete) {
 			MApplication.instance.profile.setStars(MApplication.instance.currentLevel, stars);
-			MApplication.instance.profile.maxLevels+=1;
+			if (MApplication.instance.currentLevel == MApplication.instance.profile.maxLevels)
+				MApplication.instance.profile.maxLevels+=1;
 		}
 	}
 

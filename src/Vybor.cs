@@ -75,15 +75,16 @@ public class Vybor : MScene {
     }
     
     /// <summary>
-    /// Stars are saved for the current level before maxLevels grows, and only on a win. endMenu
-    /// then makes Back load Menu instead of opening the pause.
+    /// Stars are saved for the current level only on a win, and maxLevels grows only when that level
+    /// is the highest unlocked. endMenu then makes Back load Menu instead of opening the pause.
     /// </summary>
     public void Complete(bool complete, int stars) {
         showFinish(Localization.getText(complete? "win" : "lose"));
         endMenu = true;
         if (complete) {
             MApplication.instance.profile.setStars(MApplication.instance.currentLevel, stars);
-            MApplication.instance.profile.maxLevels++;
+            if (MApplication.instance.currentLevel == MApplication.instance.profile.maxLevels)
+                MApplication.instance.profile.maxLevels++;
         }
     }
 

@@ -95,8 +95,10 @@ public class SceneTests {
 
         Run("drag shower1 0,0 150", "wait 2");
         Assert.Equal(Localization.getText("win"), Get<MLabel>("label").text);
+        int unlocked = MApplication.instance.profile.maxLevels;
         Assert.Contains("== scene Menu", Run("click menuBtn"));
         Run("load Game6", "drag shower1 0,0 250", "wait 2");
+        Assert.Equal(unlocked, MApplication.instance.profile.maxLevels);
         Assert.Contains("== scene Vybor", Run("click resumeBtn"));
     }
 }

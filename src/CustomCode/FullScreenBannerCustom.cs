@@ -31,8 +31,8 @@ public class FullScreenBannerCustom : MonoBehaviour {
         ShowInterstitial();
         try {
             if (Application.platform == RuntimePlatform.Android) {
-                AndroidJavaObject ss = new AndroidJavaObject("com.am.events.Event");
-                ss.CallStatic("newSceneEvent");
+                using (AndroidJavaObject ss = new AndroidJavaObject("com.am.events.Event"))
+                    ss.CallStatic("newSceneEvent");
             }
         } catch (Exception e) {
             Debug.LogException(e);
@@ -44,8 +44,8 @@ public class FullScreenBannerCustom : MonoBehaviour {
         ShowInterstitial();
         try {
             if (Application.platform == RuntimePlatform.Android) {
-                AndroidJavaObject ss = new AndroidJavaObject("com.am.events.Event");
-                ss.CallStatic("pauseSceneEvent");
+                using (AndroidJavaObject ss = new AndroidJavaObject("com.am.events.Event"))
+                    ss.CallStatic("pauseSceneEvent");
             }
         } catch (Exception e) {
             Debug.LogException(e);
@@ -59,8 +59,8 @@ public class FullScreenBannerCustom : MonoBehaviour {
         Debug.Log ("HandleResumeEvent");
         try {
             if (Application.platform == RuntimePlatform.Android) {
-                AndroidJavaObject ss = new AndroidJavaObject("com.am.events.Event");
-                ss.CallStatic("resumeSceneEvent");
+                using (AndroidJavaObject ss = new AndroidJavaObject("com.am.events.Event"))
+                    ss.CallStatic("resumeSceneEvent");
             }
         } catch (Exception e) {
             Debug.LogException(e);
@@ -72,8 +72,8 @@ public class FullScreenBannerCustom : MonoBehaviour {
         ShowInterstitial();
         try {
             if (Application.platform == RuntimePlatform.Android) {
-                AndroidJavaObject ss = new AndroidJavaObject("com.am.events.Event");
-                ss.CallStatic("applicationInactiveEvent");
+                using (AndroidJavaObject ss = new AndroidJavaObject("com.am.events.Event"))
+                    ss.CallStatic("applicationInactiveEvent");
             }
         } catch (Exception e) {
             Debug.LogException(e);
@@ -86,8 +86,8 @@ public class FullScreenBannerCustom : MonoBehaviour {
         // still goes on to notify the native side.
         try {
             if (Application.platform == RuntimePlatform.Android) {
-                AndroidJavaObject ss = new AndroidJavaObject("com.am.events.Event");
-                ss.CallStatic("showInterstitial");
+                using (AndroidJavaObject ss = new AndroidJavaObject("com.am.events.Event"))
+                    ss.CallStatic("showInterstitial");
             }
         } catch (Exception e) {
             Debug.LogException(e);

@@ -77,7 +77,7 @@ namespace UnityEngine {
     }
 
     /// <summary>Stands for the native ads bridge, which is not rebuilt: a static call is written to the log.</summary>
-    public class AndroidJavaObject {
+    public class AndroidJavaObject : IDisposable {
         private string className;
 
         public AndroidJavaObject(string className, params object[] args) {
@@ -86,6 +86,10 @@ namespace UnityEngine {
 
         public void CallStatic(string methodName, params object[] args) {
             Console.WriteLine(className + "." + methodName);
+        }
+
+        /// <summary>Holds no native reference here, so there is nothing to release.</summary>
+        public void Dispose() {
         }
     }
 }
