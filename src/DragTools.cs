@@ -26,10 +26,10 @@ public class DragTools : MonoBehaviour {
 			beginPosition=transform.position;
 			startMoving=true;
 			if(name=="shower1"){				
-				((GameObject.Find("ShSnd").audio) as AudioSource).enabled=true;
+				GameObject.Find("ShSnd").audio.enabled=true;
 			}
 			if(name=="towel"){				
-				((GameObject.Find("TowSnd").audio) as AudioSource).enabled=true;
+				GameObject.Find("TowSnd").audio.enabled=true;
 		}
 		}
 		if(name=="shower1"){				
@@ -49,11 +49,11 @@ public class DragTools : MonoBehaviour {
     void OnMouseUp () {
         transform.position=beginPosition;
 		if(name=="towel"){				
-			((GameObject.Find("TowSnd").audio) as AudioSource).enabled=false;
+			GameObject.Find("TowSnd").audio.enabled=false;
 		}
 	if(name=="shower1"){				
-		(GameObject.Find("water").GetComponent<SpriteRenderer>()).enabled=false;
-			((GameObject.Find("ShSnd").audio) as AudioSource).enabled=false;
+		GameObject.Find("water").GetComponent<SpriteRenderer>().enabled=false;
+			GameObject.Find("ShSnd").audio.enabled=false;
 		}
 		// This is cleared so the next drag records the home position again and restarts the sound.
 		startMoving=false;

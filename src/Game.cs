@@ -56,17 +56,17 @@ public class Game : MScene {
 		// creeps up 0.001 per step, filling from about 0.505 to 1 in roughly 495 steps.
 		if(Level==0.5f){
 			a+=0.001f;
-			if(!(waiting.GetComponent<SpriteRenderer>()).enabled){
-				(waiting.GetComponent<SpriteRenderer>()).enabled=true;
+			if(!waiting.GetComponent<SpriteRenderer>().enabled){
+				waiting.GetComponent<SpriteRenderer>().enabled=true;
 			}
 			waiting.transform.Rotate(0, 0, -7);
-			((getSound("BulkSnd") as MSound).audio as AudioSource).enabled=true;
+			getSound("BulkSnd").audio.enabled=true;
 		}
 		// Setting both values to 1.1 stops the bar and the 0.5 branch. Since a stays at or above
 		// 1, this block reruns every step.
 		if(a>=1){
-			(waiting.GetComponent<SpriteRenderer>()).enabled=false;
-			((getSound("BulkSnd") as MSound).audio as AudioSource).Pause();
+			waiting.GetComponent<SpriteRenderer>().enabled=false;
+			getSound("BulkSnd").audio.Pause();
 			nextBtn.SetActive(true);
 			Level=1.1f;
 			a=1.1f;

@@ -53,9 +53,9 @@ public class Game1 : MScene {
 			// run out.
 			getSound("UpSnd").play();dest();
 			
-			(oil2.GetComponent<SpriteRenderer>()).enabled=true;
-			(oil.GetComponent<SpriteRenderer>()).enabled=true;	
-			(getButton("cream").collider2D).enabled=false;	
+			oil2.GetComponent<SpriteRenderer>().enabled=true;
+			oil.GetComponent<SpriteRenderer>().enabled=true;	
+			getButton("cream").collider2D.enabled=false;	
 		};
 		
 		getButton("cream").onDown = delegate (MButton b) {
@@ -68,9 +68,9 @@ public class Game1 : MScene {
 			// collider.
 			Destroy(arrow1);
 			Destroy(arrow2);
-			(cream2.GetComponent<SpriteRenderer>()).enabled=true;	
-			(cream.GetComponent<SpriteRenderer>()).enabled=true;	
-			(getButton("oil").collider2D).enabled=false;	
+			cream2.GetComponent<SpriteRenderer>().enabled=true;	
+			cream.GetComponent<SpriteRenderer>().enabled=true;	
+			getButton("oil").collider2D.enabled=false;	
 		};
 
 		getButton("NextBtn").onDown = delegate (MButton b) {
@@ -113,17 +113,17 @@ public class Game1 : MScene {
 	}
 		// Cream's collider returns only after oil was applied (its button sprite is hidden) and
 		// the oil timer has passed. The next check mirrors this for oil.
-		if(Time.time>timerO&&!((getButton("oil").GetComponent<SpriteRenderer>()).enabled)&&!((getButton("cream").collider2D).enabled)){
-		(getButton("cream").collider2D).enabled=true;
+		if(Time.time>timerO&&!getButton("oil").GetComponent<SpriteRenderer>().enabled&&!getButton("cream").collider2D.enabled){
+		getButton("cream").collider2D.enabled=true;
 		}
-			if(Time.time>timerC&&!((getButton("cream").GetComponent<SpriteRenderer>()).enabled)&&!((getButton("oil").collider2D).enabled)){
-		(getButton("oil").collider2D).enabled=true;
+			if(Time.time>timerC&&!getButton("cream").GetComponent<SpriteRenderer>().enabled&&!getButton("oil").collider2D.enabled){
+		getButton("oil").collider2D.enabled=true;
 		}
 		// Once both button sprites are hidden, the tools and Hand lose their colliders.
-		if(!((getButton("oil").GetComponent<SpriteRenderer>()).enabled)&&!((getButton("cream").GetComponent<SpriteRenderer>()).enabled)&&(getButton("oil").collider2D).enabled){
-		(getButton("cream").collider2D).enabled=false;
-		(getButton("oil").collider2D).enabled=false;
-		(GameObject.Find("Hand").collider2D).enabled=false;
+		if(!getButton("oil").GetComponent<SpriteRenderer>().enabled&&!getButton("cream").GetComponent<SpriteRenderer>().enabled&&getButton("oil").collider2D.enabled){
+		getButton("cream").collider2D.enabled=false;
+		getButton("oil").collider2D.enabled=false;
+		GameObject.Find("Hand").collider2D.enabled=false;
 		
 			}
 		GameObject.Find("slider").renderer.sortingLayerName="back";
@@ -164,7 +164,7 @@ public class Game1 : MScene {
 	// Every call restarts the 3-second window. CreamFunc starts a new one only when none is
 	// running.
 	timerO=Time.time+3;
-	(((getButton("oil").GetComponent<SpriteRenderer>())).enabled)=false;
+	getButton("oil").GetComponent<SpriteRenderer>().enabled=false;
 		oil.GetComponent<MSprite>().alpha=1;
 		oil2.GetComponent<MSprite>().alpha=0;
 	}
@@ -172,7 +172,7 @@ public class Game1 : MScene {
 	// A repeated call during the window does not extend it.
 	if(Time.time>timerC)
 		timerC=Time.time+3;
-		((getButton("cream").GetComponent<SpriteRenderer>()).enabled)=false;
+		getButton("cream").GetComponent<SpriteRenderer>().enabled=false;
 		cream.GetComponent<MSprite>().alpha=1;
 		cream2.GetComponent<MSprite>().alpha=0;
 	}
@@ -180,7 +180,7 @@ public class Game1 : MScene {
 		if(!destr){
 		Destroy(arrow1);
 		Destroy(arrow2);
-			(GameObject.Find("Hand").collider2D).enabled=true;
+			GameObject.Find("Hand").collider2D.enabled=true;
 		}
 	}
 

@@ -51,8 +51,8 @@ public class Game2 : MScene {
 		int s=Mathf.Min(4, 1+(int)(lvl/0.05f));
 		if(s!=step){
 			step=s;
-			(GameObject.Find("arrow"+step+"1").GetComponent<SpriteRenderer>()).enabled=true;
-			(GameObject.Find("arrow"+step+"2").GetComponent<SpriteRenderer>()).enabled=true;
+			GameObject.Find("arrow"+step+"1").GetComponent<SpriteRenderer>().enabled=true;
+			GameObject.Find("arrow"+step+"2").GetComponent<SpriteRenderer>().enabled=true;
 		}
 		if(lvl>=0.2f && !nextBtn.activeSelf)
 			nextBtn.SetActive(true);

@@ -38,7 +38,7 @@ public class Game6 : MScene {
 	/// Sent by the shower on every frame of its drag.
 	/// </summary>
 	public void Dush(){
-		(GameObject.Find("water").GetComponent<SpriteRenderer>()).enabled=true;
+		GameObject.Find("water").GetComponent<SpriteRenderer>().enabled=true;
 		Level+=0.005f;
 	}
 	private void showPause() {

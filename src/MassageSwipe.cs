@@ -33,8 +33,8 @@ public class MassageSwipe : MonoBehaviour {
 		startPos = Input.mousePosition;
 		// Arrow hints are looked up only for steps up to 4.
 		if(whStep<=4){
-			(GameObject.Find("arrow"+whStep+"1").GetComponent<SpriteRenderer>()).enabled=false;		
-			(GameObject.Find("arrow"+whStep+"2").GetComponent<SpriteRenderer>()).enabled=false;
+			GameObject.Find("arrow"+whStep+"1").GetComponent<SpriteRenderer>().enabled=false;		
+			GameObject.Find("arrow"+whStep+"2").GetComponent<SpriteRenderer>().enabled=false;
 		}
 		// Thresholds are in screen pixels. Other steps keep the previous thresholds. val is reset
 		// only in Start, so it stays 0.3 after step 3 or 4.
