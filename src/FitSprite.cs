@@ -36,7 +36,7 @@ public class FitSprite : MonoBehaviour {
 	}
 
     private void movetoCenter () {
-        // 1. get position of the sprite
+        // get position of the sprite
         Vector3 pos = transform.position;
 
         transform.position = new Vector3(InCenterXAxis? 0 : pos.x,
@@ -48,13 +48,11 @@ public class FitSprite : MonoBehaviour {
     private void fit_width() {
         Vector3 sprite_bound = GetComponent<SpriteRenderer>().sprite.bounds.size;
         
-        float scaleFactor = MApplication.instance.scaleFactor;
         float game_world_height = 12.8f;
 
         // The cast avoids integer division, so 1920/1080 gives 1.777 rather than 1.
         float screen_ratio = ((float) Screen.width)/Screen.height;
         float new_World_width = game_world_height*screen_ratio;
-        float sprite_ratio = sprite_bound.x/sprite_bound.y;
 		
 		// With a height of 12.8 and a ratio of 1.777, the width is 22.76, so a sprite 10 units
 		// wide gets an x scale of 2.276.
@@ -70,7 +68,6 @@ public class FitSprite : MonoBehaviour {
             float spriteHeight = GetComponent<SpriteRenderer>().sprite.bounds.size.y;
 
             float windowHeight = MApplication.instance.worldViewArea.height;
-            float defaultHeight = Camera.main.orthographicSize*2;
 
             float scale = windowHeight/spriteHeight;
             Vector3 localScale = transform.localScale;

@@ -79,8 +79,7 @@ public class Game : MScene {
 			return;
 		}
 		
-		GameObject avPause = Instantiate(pause) as GameObject;
-		MPause pausePopup = avPause.GetComponent<MPause>();
+		Instantiate(pause);
 		
 	}
 	

@@ -138,8 +138,7 @@ public class Game1 : MScene {
 			return;
 		}
 		
-		GameObject avPause = Instantiate(pause) as GameObject;
-		MPause pausePopup = avPause.GetComponent<MPause>();
+		Instantiate(pause);
 		
 	}
 	

@@ -62,7 +62,7 @@ public class Game2 : MScene {
 			return;
 		}
 
-		GameObject avPause = Instantiate(pause) as GameObject;
+		Instantiate(pause);
 	}
 
 	protected override void OnBackClick() {

@@ -56,7 +56,7 @@ public class Game5 : MScene {
 			return;
 		}
 
-		GameObject avPause = Instantiate(pause) as GameObject;
+		Instantiate(pause);
 	}
 
 	protected override void OnBackClick() {

@@ -46,7 +46,7 @@ public class Game6 : MScene {
 			return;
 		}
 
-		GameObject avPause = Instantiate(pause) as GameObject;
+		Instantiate(pause);
 	}
 
 	private void showFinish(string text) {

@@ -20,15 +20,6 @@ public class MApplication {
     }
 
     /// <summary>
-    /// Screen pixels per world unit.
-    /// </summary>
-    public float scaleFactor {
-        get {
-            return Screen.height / (Camera.main.orthographicSize * 2);
-        }
-    }
-
-    /// <summary>
     /// The camera's view in world units, less the banner at the bottom when one is shown.
     /// </summary>
     public Rect worldViewArea {

@@ -64,14 +64,13 @@ public class Vybor : MScene {
     private void showPause() {
         // Returns while a pause is already shown, so repeated Back presses open only one.
         if(MPause.shown) return;
-        GameObject ex = Instantiate(pause) as GameObject;
-        MPause bp = ex.GetComponent<MPause>();
+        Instantiate(pause);
     }
 
     private void showFinish(string text) {
-        GameObject ex = Instantiate(finish) as GameObject;
-        MFinish bf = ex.GetComponent<MFinish>();
-        bf.label.text = text;
+        GameObject avFinish = Instantiate(finish) as GameObject;
+        MFinish finishPopup = avFinish.GetComponent<MFinish>();
+        finishPopup.label.text = text;
     }
     
     /// <summary>
