@@ -12,12 +12,12 @@ public class Game : MScene {
 
 	public static float Level;
 	public bool sortByLayer=true;
-	private float a;
+	private float barValue;
 	protected override void InitGui() {
 
 		// The layer is also reapplied on every FixedUpdate.
 		miska.renderer.sortingLayerName="back";
-		a=0;
+		barValue=0;
 		Level=0;
  
 		base.InitGui();
@@ -47,29 +47,29 @@ public class Game : MScene {
 	private void FixedUpdate(){
 		miska.renderer.sortingLayerName="back";
 		GameObject.Find("slider").renderer.sortingLayerName="back";
-		GameObject.Find("slider").GetComponent<MSlider>().value=a;
-		// The bar value a chases Level by 0.005 per fixed step and overshoots it by at most one
-		// step.
-		if(a<=Level && !nextBtn.activeSelf)
-			a+=0.005f;
-		// This is an exact float compare, so it fires only while Level is exactly 0.5. Then a also
-		// creeps up 0.001 per step, filling from about 0.505 to 1 in roughly 495 steps.
+		GameObject.Find("slider").GetComponent<MSlider>().value=barValue;
+		// barValue, which the bar shows, chases Level by 0.005 per fixed step and overshoots it by at
+		// most one step.
+		if(barValue<=Level && !nextBtn.activeSelf)
+			barValue+=0.005f;
+		// This is an exact float compare, so it fires only while Level is exactly 0.5. Then barValue
+		// also creeps up 0.001 per step, filling from about 0.505 to 1 in roughly 495 steps.
 		if(Level==0.5f){
-			a+=0.001f;
+			barValue+=0.001f;
 			if(!waiting.GetComponent<SpriteRenderer>().enabled){
 				waiting.GetComponent<SpriteRenderer>().enabled=true;
 			}
 			waiting.transform.Rotate(0, 0, -7);
 			getSound("BulkSnd").audio.enabled=true;
 		}
-		// Setting both values to 1.1 stops the bar and the 0.5 branch. Since a stays at or above
-		// 1, this block reruns every step.
-		if(a>=1){
+		// Setting both values to 1.1 stops the bar and the 0.5 branch. Since barValue stays at or
+		// above 1, this block reruns every step.
+		if(barValue>=1){
 			waiting.GetComponent<SpriteRenderer>().enabled=false;
 			getSound("BulkSnd").audio.Pause();
 			nextBtn.SetActive(true);
 			Level=1.1f;
-			a=1.1f;
+			barValue=1.1f;
 		}
 
 	}

@@ -20,7 +20,7 @@ public class Game1 : MScene {
 	public static float Level;
 	public bool sortByLayer=true;
 	private bool destr=false;
-	private float a;
+	private float barValue;
 	protected override void InitGui() {
 	
 		bool genderGirl=true;
@@ -32,7 +32,7 @@ public class Game1 : MScene {
 		cream.GetComponent<MSprite>().alpha=0;
 		cream2.GetComponent<MSprite>().alpha=1;
 		destr=false;
-		a=0;
+		barValue=0;
 		Level=0;
  
 		// This stretches the background horizontally to fill the view width.
@@ -127,10 +127,10 @@ public class Game1 : MScene {
 		
 			}
 		GameObject.Find("slider").renderer.sortingLayerName="back";
-		GameObject.Find("slider").GetComponent<MSlider>().value=a;
-		// As in Game, a follows Level by 0.005 per step until Next shows.
-		if(a<=Level && !nextBtn.activeSelf)
-			a+=0.005f;
+		GameObject.Find("slider").GetComponent<MSlider>().value=barValue;
+		// As in Game, barValue follows Level by 0.005 per step until Next shows.
+		if(barValue<=Level && !nextBtn.activeSelf)
+			barValue+=0.005f;
 		
 	}
 	private void showPause() {

@@ -15,10 +15,10 @@ public class Game2 : MScene {
 	/// </summary>
 	public static float lvl;
 	public bool sortByLayer=true;
-	private float a;
+	private float barValue;
 	protected override void InitGui() {
 		base.InitGui();
-		a=0;
+		barValue=0;
 		lvl=0;
 		step=1;
 
@@ -43,10 +43,10 @@ public class Game2 : MScene {
 	}
 	private void FixedUpdate(){
 		GameObject.Find("slider").renderer.sortingLayerName="back";
-		GameObject.Find("slider").GetComponent<MSlider>().value=a;
+		GameObject.Find("slider").GetComponent<MSlider>().value=barValue;
 		// The bar follows lvl/0.2 by 0.005 per step until Next shows.
-		if(a<=lvl/0.2f && !nextBtn.activeSelf)
-			a+=0.005f;
+		if(barValue<=lvl/0.2f && !nextBtn.activeSelf)
+			barValue+=0.005f;
 		// A new step shows its two arrows.
 		int s=Mathf.Min(4, 1+(int)(lvl/0.05f));
 		if(s!=step){

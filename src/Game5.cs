@@ -7,10 +7,10 @@ public class Game5 : MScene {
 
 	public static float Level;
 	public bool sortByLayer=true;
-	private float a;
+	private float barValue;
 	protected override void InitGui() {
 		base.InitGui();
-		a=0;
+		barValue=0;
 		Level=0;
 
 		getButton("PauseBtn").onDown = delegate (MButton b) {
@@ -34,9 +34,9 @@ public class Game5 : MScene {
 	}
 	private void FixedUpdate(){
 		GameObject.Find("slider").renderer.sortingLayerName="back";
-		GameObject.Find("slider").GetComponent<MSlider>().value=a;
-		if(a<=Level)
-			a+=0.005f;
+		GameObject.Find("slider").GetComponent<MSlider>().value=barValue;
+		if(barValue<=Level)
+			barValue+=0.005f;
 	}
 	/// <summary>
 	/// Sent by StoneLastScr when a stone lands on the current zone. Each of the four zones fills a

@@ -8,10 +8,10 @@ public class Game6 : MScene {
 
 	public static float Level;
 	public bool sortByLayer=true;
-	private float a;
+	private float barValue;
 	protected override void InitGui() {
 		base.InitGui();
-		a=0;
+		barValue=0;
 		Level=0;
 
 		getButton("PauseBtn").onDown = delegate (MButton b) {
@@ -27,11 +27,11 @@ public class Game6 : MScene {
 	}
 	private void FixedUpdate(){
 		GameObject.Find("slider").renderer.sortingLayerName="back";
-		GameObject.Find("slider").GetComponent<MSlider>().value=a;
-		if(a<=Level)
-			a+=0.005f;
+		GameObject.Find("slider").GetComponent<MSlider>().value=barValue;
+		if(barValue<=Level)
+			barValue+=0.005f;
 		// A full bar ends the game with the finish popup, once.
-		if(a>=1 && !endMenu)
+		if(barValue>=1 && !endMenu)
 			Complete(true, 3);
 	}
 	/// <summary>
