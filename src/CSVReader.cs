@@ -23,13 +23,13 @@ public class CSVReader {
     }
 
     void init() {
-        string[] array = _text.Split("\n"[0]);
+        string[] lines = _text.Split('\n');
         _data = new List<List<string>>();
-        for (int i = 0; i < array.Length; i++) {
-            string[] array2 = array[i].Split("\t"[0]);
+        for (int i = 0; i < lines.Length; i++) {
+            string[] cells = lines[i].Split('\t');
             _data.Add(new List<string>());
-            for (int j = 0; j < array2.Length; j++) {
-                _data[i].Add(array2[j]);
+            for (int j = 0; j < cells.Length; j++) {
+                _data[i].Add(cells[j]);
 
                 int index;
                 while ((index = _data[i][j].LastIndexOf("\n")) >= 0) {

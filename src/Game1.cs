@@ -14,8 +14,8 @@ public class Game1 : MScene {
 	public GameObject cream;
 	public GameObject cream2;
 	private bool endMenu;
-	private float timerO;
-	private float timerC;
+	private float oilTimer;
+	private float creamTimer;
   
 	public static float Level;
 	public bool sortByLayer=true;
@@ -103,20 +103,20 @@ public class Game1 : MScene {
 		}
 		// Each application adds 0.0015 per step for 3 seconds. At a 0.02 s step that is 150 steps,
 		// which is +0.225 Level and about -1.0 oil alpha.
-		if(Time.time<timerO){
+		if(Time.time<oilTimer){
 		Level+=0.0015f;
 		oil.GetComponent<MSprite>().alpha-=0.0067f;
 	}
-		if(Time.time<timerC){
+		if(Time.time<creamTimer){
 		Level+=0.0015f;
 		cream.GetComponent<MSprite>().alpha-=0.0067f;
 	}
 		// Cream's collider returns only after oil was applied (its button sprite is hidden) and
 		// the oil timer has passed. The next check mirrors this for oil.
-		if(Time.time>timerO&&!getButton("oil").GetComponent<SpriteRenderer>().enabled&&!getButton("cream").collider2D.enabled){
+		if(Time.time>oilTimer&&!getButton("oil").GetComponent<SpriteRenderer>().enabled&&!getButton("cream").collider2D.enabled){
 		getButton("cream").collider2D.enabled=true;
 		}
-			if(Time.time>timerC&&!getButton("cream").GetComponent<SpriteRenderer>().enabled&&!getButton("oil").collider2D.enabled){
+			if(Time.time>creamTimer&&!getButton("cream").GetComponent<SpriteRenderer>().enabled&&!getButton("oil").collider2D.enabled){
 		getButton("oil").collider2D.enabled=true;
 		}
 		// Once both button sprites are hidden, the tools and Hand lose their colliders.
@@ -162,15 +162,15 @@ public class Game1 : MScene {
 	public void OilFunc(){
 	// Every call restarts the 3-second window. CreamFunc starts a new one only when none is
 	// running.
-	timerO=Time.time+3;
+	oilTimer=Time.time+3;
 	getButton("oil").GetComponent<SpriteRenderer>().enabled=false;
 		oil.GetComponent<MSprite>().alpha=1;
 		oil2.GetComponent<MSprite>().alpha=0;
 	}
 	public void CreamFunc(){
 	// A repeated call during the window does not extend it.
-	if(Time.time>timerC)
-		timerC=Time.time+3;
+	if(Time.time>creamTimer)
+		creamTimer=Time.time+3;
 		getButton("cream").GetComponent<SpriteRenderer>().enabled=false;
 		cream.GetComponent<MSprite>().alpha=1;
 		cream2.GetComponent<MSprite>().alpha=0;

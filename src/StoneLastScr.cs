@@ -10,12 +10,12 @@ public class StoneLastScr : MonoBehaviour {
 	private bool startMoving=false;
 	public bool popal=false;
 	public static bool IsDraggable;
-	private float stX;
-	private float stY;
-	private float mX;
-	private float mY;
-	private float mXw;
-	private float mYh;
+	private float stoneX;
+	private float stoneY;
+	private float zoneX;
+	private float zoneY;
+	private float zoneWidth;
+	private float zoneHeight;
 
 	public static int CurrentZone;
 
@@ -23,8 +23,8 @@ public class StoneLastScr : MonoBehaviour {
 		IsDraggable=true;
 		CurrentZone = 1;
 		// Size is read once from zone1 at Start; later zones are tested with these same sizes.
-		mXw = GameObject.Find("zone"+CurrentZone).GetComponent<MSprite>().width;
-		mYh = GameObject.Find("zone"+CurrentZone).GetComponent<MSprite>().height;
+		zoneWidth = GameObject.Find("zone"+CurrentZone).GetComponent<MSprite>().width;
+		zoneHeight = GameObject.Find("zone"+CurrentZone).GetComponent<MSprite>().height;
 		popal=false;
 
 	}
@@ -38,15 +38,15 @@ public class StoneLastScr : MonoBehaviour {
 			collider2D.enabled = false;
 		}
 
-		mX = GameObject.Find("zone"+CurrentZone).transform.position.x;
-		mY = GameObject.Find("zone"+CurrentZone).transform.position.y;
+		zoneX = GameObject.Find("zone"+CurrentZone).transform.position.x;
+		zoneY = GameObject.Find("zone"+CurrentZone).transform.position.y;
 
-		stX = transform.position.x;
-		stY = transform.position.y;
+		stoneX = transform.position.x;
+		stoneY = transform.position.y;
 
 		// Width and height are used as half-extents, so the accepted box is twice the sprite size:
 		// zone at x=0 with width 2 accepts x in (-2, 2).
-		if ((stX > mX - mXw) && (stX < mX + mXw) && (stY > mY - mYh) && (stY < mY + mYh)){
+		if ((stoneX > zoneX - zoneWidth) && (stoneX < zoneX + zoneWidth) && (stoneY > zoneY - zoneHeight) && (stoneY < zoneY + zoneHeight)){
 				popal = true;
 				Debug.Log(popal);
 		}else {

@@ -6,7 +6,7 @@ public class Vybor : MScene {
 
     private bool endMenu;
 
-    private float widh;
+    private float backScaleY;
 
     /// <summary>
     /// Static, so the choice outlives the load into the Game scene; girl1 sets true and girl2 sets
@@ -18,13 +18,13 @@ public class Vybor : MScene {
     
     protected override void InitGui() {
         base.InitGui();
-        // Width is stretched to the view area once here, while the height factor is stored in widh
-        // and reapplied on every fixed step.
+        // Width is stretched to the view area once here, while the height factor is stored in
+        // backScaleY and reapplied on every fixed step.
         getSprite("Back").scaleX = MApplication.instance.worldViewArea.width / getSprite("Back").width;
      	if (MApplication.instance.hasBanner) {
 	        back.transform.position = new Vector3(0, 0, 0);
 	    }
-      	widh = MApplication.instance.worldViewArea.height / getSprite("Back").height;
+      	backScaleY = MApplication.instance.worldViewArea.height / getSprite("Back").height;
 		Debug.Log(MApplication.instance.worldViewArea.height / getSprite("Back").height);
 
         getButton("MenuBtn").onDown = delegate(MButton a) {
@@ -57,8 +57,8 @@ public class Vybor : MScene {
     }
 
     void FixedUpdate() {
-		Debug.Log(widh);
-		getSprite("Back").scaleY = widh;
+		Debug.Log(backScaleY);
+		getSprite("Back").scaleY = backScaleY;
     }
 
     private void showPause() {

@@ -107,12 +107,12 @@ namespace CustomCode
 			// Only each TextAsset's name is used, as a component type name; the text itself is
 			// never read.
 			Object[] objects = Resources.LoadAll(CUSTOM_ITEM_PATH, typeof(TextAsset));
-			foreach(Object obj1 in objects)
+			foreach(Object obj in objects)
 			{
-				TextAsset textAss = (TextAsset)obj1;
-				classes.Add(textAss.name);
+				TextAsset textAsset = (TextAsset)obj;
+				classes.Add(textAsset.name);
 				
-				Debug.Log("Load class: " + textAss.name);
+				Debug.Log("Load class: " + textAsset.name);
 			}
 		}
 		

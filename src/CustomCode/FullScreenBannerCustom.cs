@@ -31,8 +31,8 @@ public class FullScreenBannerCustom : MonoBehaviour {
         ShowInterstitial();
         try {
             if (Application.platform == RuntimePlatform.Android) {
-                using (AndroidJavaObject ss = new AndroidJavaObject("com.am.events.Event"))
-                    ss.CallStatic("newSceneEvent");
+                using (AndroidJavaObject bridge = new AndroidJavaObject("com.am.events.Event"))
+                    bridge.CallStatic("newSceneEvent");
             }
         } catch (Exception e) {
             Debug.LogException(e);
@@ -44,8 +44,8 @@ public class FullScreenBannerCustom : MonoBehaviour {
         ShowInterstitial();
         try {
             if (Application.platform == RuntimePlatform.Android) {
-                using (AndroidJavaObject ss = new AndroidJavaObject("com.am.events.Event"))
-                    ss.CallStatic("pauseSceneEvent");
+                using (AndroidJavaObject bridge = new AndroidJavaObject("com.am.events.Event"))
+                    bridge.CallStatic("pauseSceneEvent");
             }
         } catch (Exception e) {
             Debug.LogException(e);
@@ -59,8 +59,8 @@ public class FullScreenBannerCustom : MonoBehaviour {
         Debug.Log ("HandleResumeEvent");
         try {
             if (Application.platform == RuntimePlatform.Android) {
-                using (AndroidJavaObject ss = new AndroidJavaObject("com.am.events.Event"))
-                    ss.CallStatic("resumeSceneEvent");
+                using (AndroidJavaObject bridge = new AndroidJavaObject("com.am.events.Event"))
+                    bridge.CallStatic("resumeSceneEvent");
             }
         } catch (Exception e) {
             Debug.LogException(e);
@@ -72,8 +72,8 @@ public class FullScreenBannerCustom : MonoBehaviour {
         ShowInterstitial();
         try {
             if (Application.platform == RuntimePlatform.Android) {
-                using (AndroidJavaObject ss = new AndroidJavaObject("com.am.events.Event"))
-                    ss.CallStatic("applicationInactiveEvent");
+                using (AndroidJavaObject bridge = new AndroidJavaObject("com.am.events.Event"))
+                    bridge.CallStatic("applicationInactiveEvent");
             }
         } catch (Exception e) {
             Debug.LogException(e);
@@ -86,8 +86,8 @@ public class FullScreenBannerCustom : MonoBehaviour {
         // still goes on to notify the native side.
         try {
             if (Application.platform == RuntimePlatform.Android) {
-                using (AndroidJavaObject ss = new AndroidJavaObject("com.am.events.Event"))
-                    ss.CallStatic("showInterstitial");
+                using (AndroidJavaObject bridge = new AndroidJavaObject("com.am.events.Event"))
+                    bridge.CallStatic("showInterstitial");
             }
         } catch (Exception e) {
             Debug.LogException(e);
